@@ -44,6 +44,12 @@ public class MenuSettings : MonoBehaviour
 
     void SetAllVariables()
     {
-
+        PlayerPrefs.SetInt("HasGarage", HasGarage ? 1 : 0);
+        PlayerPrefs.SetInt("StartLevelFirst", StartLevelFirst ? 1 : 0);
+        PlayerPrefs.SetInt("ContinueAfterFristLevel", ContinueAfterFristLevel ? 1 : 0);
+        PlayerPrefs.SetInt("UseTextTutorial", UseTextTutorial ? 1 : 0);
+        PlayerPrefs.SetInt("RandomLevels", RandomLevels ? 1 : 0);
+        PlayerPrefs.SetInt("ChooseLevelInGame", ChooseLevelInGame ? 1 : 0);
+        PlayerPrefs.SetInt("UseGoogleServices", UseGoogleServices ? 1 : 0);
     }
 }

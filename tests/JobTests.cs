@@ -92,9 +92,29 @@ public class JobTests
         Program.Run("load 3");
         Assert.Same(settings, GameObject.Find("MENU_SETTINGS"));
         Assert.Same(song, GameObject.Find("MenuSong"));
+        Assert.Equal(1, PlayerPrefs.GetInt("HasGarage"));
+        Assert.Equal(0, PlayerPrefs.GetInt("RandomLevels"));
         Object.Destroy(settings);
         Object.Destroy(song);
         Assert.Null(GameObject.Find("MENU_SETTINGS"));
         Assert.Null(GameObject.Find("MenuSong"));
+    }
+
+    [Fact]
+    public void MenuListsOneRowABuildingAndCloses()
+    {
+        Program.Run("load 12");
+        Program.Run("open");
+        Assert.True(Program.saves.Pause);
+        Assert.Equal(1, PlayerPrefs.GetInt("PopOpen"));
+        Assert.Equal("00 01 02 03 04 05 06 07 08 09 10 11", string.Join(" ", Program.menu.SliderPieces.ConvertAll(p => p.name)));
+        Assert.Same(GameObject.Find("UIWrap Content").transform, GameObject.Find("02").transform.parent);
+        Assert.Equal(-300f, GameObject.Find("02").transform.localPosition.y);
+        Program.Run("close");
+        Assert.False(Program.saves.Pause);
+        Assert.Equal(0, PlayerPrefs.GetInt("PopOpen"));
+        Assert.Null(GameObject.Find("00"));
+        Program.Run("open");
+        Assert.Equal(12, GameObject.Find("UIWrap Content").GetComponent<UIWrapContent>().mChildren.Count);
     }
 }
