@@ -48,7 +48,7 @@ public static class Program
             case "press": Point(words); wheel.gameObject.SendMessage("OnPress", true); break;
             case "drag": wheel.gameObject.SendMessage("OnDrag", Point(words)); break;
             case "release": wheel.gameObject.SendMessage("OnPress", false); break;
-            case "frames": for (int i = 0; i < int.Parse(words[1]); i++) { Engine.Frame(); } break;
+            case "frames": for (int i = int.Parse(words[1]); i > 0; i--) { Engine.Frame(); } break;
             case "open": menu.OpenMenu(); break;
             case "close": menu.CloseMenu(); break;
             case "music": GameObject.Find("MenuSong").SendMessage(words[1] == "game" ? "SwitchToGameMusic" : "SwitchToMenuMusic", null); break;
