@@ -55,12 +55,12 @@ public class NGUI_Steering : MonoBehaviour {
 
 	//---------------------------- Angle calculation, scale and rotate
 	private void doSteeringCalculations() {
-		float b = Vector2.Angle (Vector2.up, new Vector3(Tend.x - wheelCenter.x, Tend.y - wheelCenter.y, 0));
+		float wheelNewAngle = Vector2.Angle (Vector2.up, new Vector3(Tend.x - wheelCenter.x, Tend.y - wheelCenter.y, 0));
 		if (Vector2.Distance(new Vector2(Tend.x, Tend.y), new Vector2(wheelCenter.x, wheelCenter.y)) > 10) {
 			if (Tend.x > wheelCenter.x) {
-				wheelAngle -= (b - wheelOldAngle);
+				wheelAngle -= (wheelNewAngle - wheelOldAngle);
 			} else {
-				wheelAngle += (b - wheelOldAngle);
+				wheelAngle += (wheelNewAngle - wheelOldAngle);
 			}
 		}
 		
@@ -69,7 +69,7 @@ public class NGUI_Steering : MonoBehaviour {
 		} else if (wheelAngle < -wheelAngleMax) {
 			wheelAngle = -wheelAngleMax;
 		}
-		wheelOldAngle = b;
+		wheelOldAngle = wheelNewAngle;
 		log ("Wheel Angle: " + wheelAngle);
 	}
 	
