@@ -41,7 +41,7 @@ public class NGUI_Steering : MonoBehaviour {
 	//----------------------------- NGUI functions -------------------------
 	void OnPress (bool isPressed) {
 		this.isPressed = isPressed;		
-		wheelOldAngle = Vector2.Angle(Vector2.up, new Vector3(Tend.x - wheelCenter.x, Tend.y - wheelCenter.y, 0));
+		wheelOldAngle = Vector2.Angle(Vector2.up, new Vector2(Tend.x - wheelCenter.x, Tend.y - wheelCenter.y));
 		isReset = false;
 	}
 	
@@ -55,7 +55,7 @@ public class NGUI_Steering : MonoBehaviour {
 
 	//---------------------------- Angle calculation, scale and rotate
 	private void doSteeringCalculations() {
-		float wheelNewAngle = Vector2.Angle (Vector2.up, new Vector3(Tend.x - wheelCenter.x, Tend.y - wheelCenter.y, 0));
+		float wheelNewAngle = Vector2.Angle (Vector2.up, new Vector2(Tend.x - wheelCenter.x, Tend.y - wheelCenter.y));
 		if (Vector2.Distance(new Vector2(Tend.x, Tend.y), new Vector2(wheelCenter.x, wheelCenter.y)) > 10) {
 			if (Tend.x > wheelCenter.x) {
 				wheelAngle -= (wheelNewAngle - wheelOldAngle);

@@ -139,7 +139,6 @@ public struct Vector2
     }
 
     public static float Distance(Vector2 a, Vector2 b) { return (float)Math.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y)); }
-    public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 }
 
 public struct Vector3
