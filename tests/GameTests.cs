@@ -1,11 +1,11 @@
 using UnityEngine;
 using Xunit;
 
-public class JobTests
+public class GameTests
 {
     NGUI_Steering wheel;
 
-    public JobTests()
+    public GameTests()
     {
         Program.LoadScene(3);
         wheel = Program.wheel;
